@@ -1,0 +1,76 @@
+using System;
+using System.ComponentModel;
+using System.Configuration.Install;
+
+namespace VBRUICustomAction
+{
+    [RunInstallerAttribute(true)]
+    public class RUICustomAction : System.Configuration.Install.Installer {
+        private System.ComponentModel.IContainer components;
+
+        public RUICustomAction()
+        {
+            InitializeComponent();
+        }
+
+        //Override the 'Dispose' method to clean up the component container.
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+
+            base.Dispose(disposing);
+        }
+
+        [System.Diagnostics.DebuggerStepThroughAttribute()]
+ private void InitializeComponent() {
+            this.components = new System.ComponentModel.Container();
+        }
+
+        public override void Install(System.Collections.IDictionary stateSaver)
+        {
+            base.Install(stateSaver);
+            // Regasm 
+            string Argument;
+            System.Diagnostics.Process pAssembly;
+            System.Diagnostics.ProcessStartInfo startInfo;
+          
+            string aReg = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() + "regasm.exe";
+            var _with1 = Context.Parameters;
+
+            string pathToAssembly = (_with1["AppPath"] ?? string.Empty).Replace("\"", string.Empty);
+            Argument = "\"" + pathToAssembly + "Agilent.AgilentMr.dll\" /tlb";
+            startInfo = new System.Diagnostics.ProcessStartInfo();
+            startInfo.CreateNoWindow = true;
+            startInfo.Arguments = Argument;
+            startInfo.UseShellExecute = false;
+            startInfo.RedirectStandardOutput = true;
+            startInfo.FileName = aReg;
+            pAssembly = System.Diagnostics.Process.Start(startInfo);
+            pAssembly.WaitForExit();
+        }
+
+        public override void Uninstall(System.Collections.IDictionary mySavedState)
+        {
+            base.Uninstall(mySavedState);
+            // Regasm 
+            string Argument;
+            System.Diagnostics.Process pAssembly;
+            System.Diagnostics.ProcessStartInfo startInfo;
+            string aReg = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() + "regasm.exe";
+            var _with2 = Context.Parameters;
+            string pathToAssembly = (_with2["AppPath"] ?? string.Empty).Replace("\"", string.Empty);
+            Argument = "\"" + pathToAssembly + "Agilent.AgilentMr.dll\" /u";
+            startInfo = new System.Diagnostics.ProcessStartInfo();
+            startInfo.CreateNoWindow = true;
+            startInfo.Arguments = Argument;
+            startInfo.UseShellExecute = false;
+            startInfo.RedirectStandardOutput = true;
+            startInfo.FileName = aReg;
+            pAssembly = System.Diagnostics.Process.Start(startInfo);
+            pAssembly.WaitForExit();
+        }
+    }
+}
