@@ -1,6 +1,5 @@
 // Does the setup program's part: creates the custom action, hands it AppPath and calls Install or Uninstall.
 // Usage: example.exe [/u] /AppPath=<folder>
-using System;
 using System.Collections;
 using System.Configuration.Install;
 using VBRUICustomAction;
