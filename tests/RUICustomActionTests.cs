@@ -43,6 +43,8 @@ public class RUICustomActionTests
     [Fact]
     public void InstallWithoutAppPathReportsMissingAssembly()
     {
-        Assert.Equal("RegAsm : error RA0000 : Unable to locate input assembly 'Agilent.AgilentMr.dll'", Run(""));
+        string output = Run("");
+        Assert.StartsWith("RegAsm : error RA0000 : Unable to locate input assembly 'Agilent.AgilentMr.dll'", output);
+        Assert.Contains("InstallException", output);
     }
 }

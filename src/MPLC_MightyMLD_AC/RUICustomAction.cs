@@ -49,7 +49,10 @@ namespace VBRUICustomAction
             startInfo.RedirectStandardOutput = true;
             startInfo.FileName = aReg;
             pAssembly = System.Diagnostics.Process.Start(startInfo);
+            pAssembly.StandardOutput.ReadToEnd();
             pAssembly.WaitForExit();
+            if (pAssembly.ExitCode != 0)
+                throw new InstallException(aReg + " exited with code " + pAssembly.ExitCode);
         }
 
         public override void Uninstall(System.Collections.IDictionary mySavedState)
@@ -70,6 +73,7 @@ namespace VBRUICustomAction
             startInfo.RedirectStandardOutput = true;
             startInfo.FileName = aReg;
             pAssembly = System.Diagnostics.Process.Start(startInfo);
+            pAssembly.StandardOutput.ReadToEnd();
             pAssembly.WaitForExit();
         }
     }
