@@ -38,9 +38,8 @@ namespace VBRUICustomAction
             System.Diagnostics.ProcessStartInfo startInfo;
           
             string aReg = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() + "regasm.exe";
-            var _with1 = Context.Parameters;
 
-            string pathToAssembly = (_with1["AppPath"] ?? string.Empty).Replace("\"", string.Empty);
+            string pathToAssembly = (Context.Parameters["AppPath"] ?? string.Empty).Replace("\"", string.Empty);
             Argument = "\"" + pathToAssembly + "Agilent.AgilentMr.dll\" /tlb";
             startInfo = new System.Diagnostics.ProcessStartInfo();
             startInfo.CreateNoWindow = true;
@@ -63,8 +62,7 @@ namespace VBRUICustomAction
             System.Diagnostics.Process pAssembly;
             System.Diagnostics.ProcessStartInfo startInfo;
             string aReg = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() + "regasm.exe";
-            var _with2 = Context.Parameters;
-            string pathToAssembly = (_with2["AppPath"] ?? string.Empty).Replace("\"", string.Empty);
+            string pathToAssembly = (Context.Parameters["AppPath"] ?? string.Empty).Replace("\"", string.Empty);
             Argument = "\"" + pathToAssembly + "Agilent.AgilentMr.dll\" /u";
             startInfo = new System.Diagnostics.ProcessStartInfo();
             startInfo.CreateNoWindow = true;
