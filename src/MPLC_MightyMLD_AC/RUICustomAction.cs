@@ -34,10 +34,10 @@ namespace VBRUICustomAction
             base.Install(stateSaver);
             // Regasm 
             string Argument;
-            System.Diagnostics.Process pAssembly;
+            System.Diagnostics.Process regasmProcess;
             System.Diagnostics.ProcessStartInfo startInfo;
           
-            string aReg = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() + "regasm.exe";
+            string regasmPath = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() + "regasm.exe";
 
             string pathToAssembly = (Context.Parameters["AppPath"] ?? string.Empty).Replace("\"", string.Empty);
             Argument = "\"" + pathToAssembly + "Agilent.AgilentMr.dll\" /tlb";
@@ -46,12 +46,12 @@ namespace VBRUICustomAction
             startInfo.Arguments = Argument;
             startInfo.UseShellExecute = false;
             startInfo.RedirectStandardOutput = true;
-            startInfo.FileName = aReg;
-            pAssembly = System.Diagnostics.Process.Start(startInfo);
-            pAssembly.StandardOutput.ReadToEnd();
-            pAssembly.WaitForExit();
-            if (pAssembly.ExitCode != 0)
-                throw new InstallException(aReg + " exited with code " + pAssembly.ExitCode);
+            startInfo.FileName = regasmPath;
+            regasmProcess = System.Diagnostics.Process.Start(startInfo);
+            regasmProcess.StandardOutput.ReadToEnd();
+            regasmProcess.WaitForExit();
+            if (regasmProcess.ExitCode != 0)
+                throw new InstallException(regasmPath + " exited with code " + regasmProcess.ExitCode);
         }
 
         public override void Uninstall(System.Collections.IDictionary mySavedState)
@@ -59,9 +59,9 @@ namespace VBRUICustomAction
             base.Uninstall(mySavedState);
             // Regasm 
             string Argument;
-            System.Diagnostics.Process pAssembly;
+            System.Diagnostics.Process regasmProcess;
             System.Diagnostics.ProcessStartInfo startInfo;
-            string aReg = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() + "regasm.exe";
+            string regasmPath = System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory() + "regasm.exe";
             string pathToAssembly = (Context.Parameters["AppPath"] ?? string.Empty).Replace("\"", string.Empty);
             Argument = "\"" + pathToAssembly + "Agilent.AgilentMr.dll\" /u";
             startInfo = new System.Diagnostics.ProcessStartInfo();
@@ -69,10 +69,10 @@ namespace VBRUICustomAction
             startInfo.Arguments = Argument;
             startInfo.UseShellExecute = false;
             startInfo.RedirectStandardOutput = true;
-            startInfo.FileName = aReg;
-            pAssembly = System.Diagnostics.Process.Start(startInfo);
-            pAssembly.StandardOutput.ReadToEnd();
-            pAssembly.WaitForExit();
+            startInfo.FileName = regasmPath;
+            regasmProcess = System.Diagnostics.Process.Start(startInfo);
+            regasmProcess.StandardOutput.ReadToEnd();
+            regasmProcess.WaitForExit();
         }
     }
 }
